@@ -1,0 +1,12 @@
+using SixLabors.ImageSharp;
+
+namespace Iron.BarCode.Extensions
+{
+	internal static class krkpqk
+	{
+		public static float cesugu(this RectangleF area)
+		{
+			return area.Width * area.Height;
+		}
+	}
+}
