@@ -190,7 +190,7 @@ namespace System.Runtime.CompilerServices
 namespace Microsoft.CodeAnalysis
 {
     #nullable disable
-    internal sealed class EmbeddedAttribute : Attribute
+    internal sealed class EmbeddedAttribute : System.Attribute
     {
         public EmbeddedAttribute()
         {

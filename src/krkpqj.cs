@@ -3,6 +3,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Collections.Generic;
+using krkpqb = IronSoftware.DetectionScorer.DetectionLabelKind;
 
 namespace Iron.BarCode.Extensions
 {

@@ -25,7 +25,7 @@ namespace Iron.BarCode.Extensions
 
 			private StringTable()
 			{
-				MemoryStream memoryStream = krkpqw.fpmupb(typeof(StringTable).GetTypeInfo().Assembly
+				MemoryStream memoryStream = ResourceDecryptor.Decrypt(typeof(StringTable).GetTypeInfo().Assembly
 					.GetManifestResourceStream(decoder.Invoke(0)));
 				long length = memoryStream.Length;
 				BinaryReader binaryReader = new BinaryReader(memoryStream);

@@ -97,7 +97,7 @@ namespace Iron.BarCode.Extensions
 
 		private static Assembly LoadEmbeddedAssembly(Stream stream)
 		{
-			BinaryReader binaryReader = new BinaryReader(krkpqw.fpmupb(stream));
+			BinaryReader binaryReader = new BinaryReader(ResourceDecryptor.Decrypt(stream));
 			int count = binaryReader.ReadInt32() ^ 345983527;
 			string[] names = new string[count];
 			for (int index = 0; index < count; index++)

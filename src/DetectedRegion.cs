@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
-using Iron.BarCode.Models;
+using krkpqb = IronSoftware.DetectionScorer.DetectionLabelKind;
 using SixLabors.ImageSharp;
 
 
