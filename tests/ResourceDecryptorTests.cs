@@ -11,7 +11,7 @@ namespace Extensions.Tests
     {
         private static readonly byte[] Mask = { 0x5A, 0x17, 0xC3, 0x81 };
 
-        internal static MemoryStream Container(bool encrypted, bool compressed, byte[] iv, byte[] key, byte[] payload)
+        private static MemoryStream Container(bool encrypted, bool compressed, byte[] iv, byte[] key, byte[] payload)
         {
             MemoryStream header = new MemoryStream();
             BinaryWriter headerWriter = new BinaryWriter(header);
