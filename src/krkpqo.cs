@@ -14,7 +14,7 @@ namespace Iron.BarCode.Extensions
 
 		private static Assembly embeddedAssembly;
 
-		private static string[] resourceNames;
+		private static volatile string[] resourceNames;
 
 		private static NameDecoder decodeName;
 
@@ -110,11 +110,12 @@ namespace Iron.BarCode.Extensions
 				}
 				names[index] = new string(array);
 			}
-			resourceNames = names;
 			int length = binaryReader.ReadInt32() ^ 2073056808;
 			byte[] bytes = new byte[length];
 			binaryReader.Read(bytes, 0, length);
-			return Assembly.Load(bytes);
+			embeddedAssembly = Assembly.Load(bytes);
+			resourceNames = names;
+			return embeddedAssembly;
 		}
 	}
 }
