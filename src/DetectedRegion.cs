@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
-using krkpqb = IronSoftware.DetectionScorer.DetectionLabelKind;
+using IronSoftware.DetectionScorer;
 using SixLabors.ImageSharp;
 
 
@@ -17,13 +17,13 @@ namespace Iron.BarCode.Extensions
     /// </summary>
     internal class  DetectedRegion:IEquatable<DetectedRegion>
     {
-        private readonly krkpqb kind;
+        private readonly DetectionLabelKind kind;
 
         private readonly float confidence;
 
         private readonly PointF[] corners;
 
-        public DetectedRegion(krkpqb kind, float confidence, PointF[] corners)
+        public DetectedRegion(DetectionLabelKind kind, float confidence, PointF[] corners)
         {
             this.kind = kind;
             this.confidence = confidence;
@@ -41,7 +41,7 @@ namespace Iron.BarCode.Extensions
             }
         }
 
-        public krkpqb Kind
+        public DetectionLabelKind Kind
         {
             get
             {
@@ -77,7 +77,7 @@ namespace Iron.BarCode.Extensions
             }
         }
 
-        public DetectedRegion(krkpqb kind, float confidence, float centerX, float centerY, float width, float height, float angle) : this(kind, confidence, ComputeCorners(centerX, centerY, width, height, angle))
+        public DetectedRegion(DetectionLabelKind kind, float confidence, float centerX, float centerY, float width, float height, float angle) : this(kind, confidence, ComputeCorners(centerX, centerY, width, height, angle))
         {
         }
 
@@ -148,7 +148,7 @@ namespace Iron.BarCode.Extensions
 
         public override int GetHashCode()
         {
-            return ((((EqualityComparer<Type>.Default.GetHashCode(EqualityContract) * -1521134295) + EqualityComparer<krkpqb>.Default.GetHashCode(kind)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(confidence)) * -1521134295) + EqualityComparer<PointF[]>.Default.GetHashCode(corners);
+            return ((((EqualityComparer<Type>.Default.GetHashCode(EqualityContract) * -1521134295) + EqualityComparer<DetectionLabelKind>.Default.GetHashCode(kind)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(confidence)) * -1521134295) + EqualityComparer<PointF[]>.Default.GetHashCode(corners);
         }
 
         public override bool Equals(object? obj)
@@ -164,7 +164,7 @@ namespace Iron.BarCode.Extensions
                 // GetHashCode.
                 return (object?)other != null
                     && EqualityContract == other.EqualityContract
-                    && EqualityComparer<krkpqb>.Default.Equals(kind, other.kind)
+                    && EqualityComparer<DetectionLabelKind>.Default.Equals(kind, other.kind)
                     && EqualityComparer<float>.Default.Equals(confidence, other.confidence)
                     && EqualityComparer<PointF[]>.Default.Equals(corners, other.corners);
             }
@@ -187,7 +187,7 @@ namespace Iron.BarCode.Extensions
             corners = original.corners;
         }
 
-        public void Deconstruct(out krkpqb kind, out float confidence, out PointF[] corners)
+        public void Deconstruct(out DetectionLabelKind kind, out float confidence, out PointF[] corners)
         {
             kind = Kind;
             confidence = Confidence;

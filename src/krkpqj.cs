@@ -3,7 +3,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Collections.Generic;
-using krkpqb = IronSoftware.DetectionScorer.DetectionLabelKind;
 
 namespace Iron.BarCode.Extensions
 {
@@ -31,11 +30,11 @@ namespace Iron.BarCode.Extensions
 
 		private readonly string[] stringArray;
 
-		private readonly List<krkpqb> itemList;
+		private readonly List<DetectionLabelKind> itemList;
 
 		private readonly DetectionModelType modelType;
 
-		public krkpqj(int intA, int intB, int intC, int intD, int[] intArrayA, int[][][] nestedIntArray, int[] intArrayB, float floatA, float floatB, float floatC, string[] stringArray, List<krkpqb> itemList, DetectionModelType modelType)
+		public krkpqj(int intA, int intB, int intC, int intD, int[] intArrayA, int[][][] nestedIntArray, int[] intArrayB, float floatA, float floatB, float floatC, string[] stringArray, List<DetectionLabelKind> itemList, DetectionModelType modelType)
 		{
 			this.intA = intA;
 			this.intB = intB;
@@ -184,7 +183,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public List<krkpqb> kdogsf
+		public List<DetectionLabelKind> kdogsf
 		{
 			get
 			{
@@ -267,7 +266,7 @@ namespace Iron.BarCode.Extensions
 
 		public override int GetHashCode()
 		{
-			return ((((((((((((EqualityComparer<Type>.Default.GetHashCode(sivqwk) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intA)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intB)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intC)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intD)) * -1521134295 + EqualityComparer<int[]>.Default.GetHashCode(intArrayA)) * -1521134295 + EqualityComparer<int[][][]>.Default.GetHashCode(nestedIntArray)) * -1521134295 + EqualityComparer<int[]>.Default.GetHashCode(intArrayB)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatA)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatB)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatC)) * -1521134295 + EqualityComparer<string[]>.Default.GetHashCode(stringArray)) * -1521134295 + EqualityComparer<List<krkpqb>>.Default.GetHashCode(itemList)) * -1521134295 + EqualityComparer<DetectionModelType>.Default.GetHashCode(modelType);
+			return ((((((((((((EqualityComparer<Type>.Default.GetHashCode(sivqwk) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intA)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intB)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intC)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intD)) * -1521134295 + EqualityComparer<int[]>.Default.GetHashCode(intArrayA)) * -1521134295 + EqualityComparer<int[][][]>.Default.GetHashCode(nestedIntArray)) * -1521134295 + EqualityComparer<int[]>.Default.GetHashCode(intArrayB)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatA)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatB)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatC)) * -1521134295 + EqualityComparer<string[]>.Default.GetHashCode(stringArray)) * -1521134295 + EqualityComparer<List<DetectionLabelKind>>.Default.GetHashCode(itemList)) * -1521134295 + EqualityComparer<DetectionModelType>.Default.GetHashCode(modelType);
 		}
 
 		public override bool Equals(object? obj)
@@ -279,7 +278,7 @@ namespace Iron.BarCode.Extensions
 		{
 			if ((object)this != other)
 			{
-				if ((object)other != null && sivqwk == other.sivqwk && EqualityComparer<int>.Default.Equals(intA, other.intA) && EqualityComparer<int>.Default.Equals(intB, other.intB) && EqualityComparer<int>.Default.Equals(intC, other.intC) && EqualityComparer<int>.Default.Equals(intD, other.intD) && EqualityComparer<int[]>.Default.Equals(intArrayA, other.intArrayA) && EqualityComparer<int[][][]>.Default.Equals(nestedIntArray, other.nestedIntArray) && EqualityComparer<int[]>.Default.Equals(intArrayB, other.intArrayB) && EqualityComparer<float>.Default.Equals(floatA, other.floatA) && EqualityComparer<float>.Default.Equals(floatB, other.floatB) && EqualityComparer<float>.Default.Equals(floatC, other.floatC) && EqualityComparer<string[]>.Default.Equals(stringArray, other.stringArray) && EqualityComparer<List<krkpqb>>.Default.Equals(itemList, other.itemList))
+				if ((object)other != null && sivqwk == other.sivqwk && EqualityComparer<int>.Default.Equals(intA, other.intA) && EqualityComparer<int>.Default.Equals(intB, other.intB) && EqualityComparer<int>.Default.Equals(intC, other.intC) && EqualityComparer<int>.Default.Equals(intD, other.intD) && EqualityComparer<int[]>.Default.Equals(intArrayA, other.intArrayA) && EqualityComparer<int[][][]>.Default.Equals(nestedIntArray, other.nestedIntArray) && EqualityComparer<int[]>.Default.Equals(intArrayB, other.intArrayB) && EqualityComparer<float>.Default.Equals(floatA, other.floatA) && EqualityComparer<float>.Default.Equals(floatB, other.floatB) && EqualityComparer<float>.Default.Equals(floatC, other.floatC) && EqualityComparer<string[]>.Default.Equals(stringArray, other.stringArray) && EqualityComparer<List<DetectionLabelKind>>.Default.Equals(itemList, other.itemList))
 				{
 					return EqualityComparer<DetectionModelType>.Default.Equals(modelType, other.modelType);
 				}
@@ -310,7 +309,7 @@ namespace Iron.BarCode.Extensions
 			modelType = original.modelType;
 		}
 
-		public void xxapvf(out int intA, out int intB, out int intC, out int intD, out int[] intArrayA, out int[][][] nestedIntArray, out int[] intArrayB, out float floatA, out float floatB, out float floatC, out string[] stringArray, out List<krkpqb> itemList, out DetectionModelType modelType)
+		public void xxapvf(out int intA, out int intB, out int intC, out int intD, out int[] intArrayA, out int[][][] nestedIntArray, out int[] intArrayB, out float floatA, out float floatB, out float floatC, out string[] stringArray, out List<DetectionLabelKind> itemList, out DetectionModelType modelType)
 		{
 			intA = kdogru;
 			intB = kdogrv;
