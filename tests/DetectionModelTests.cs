@@ -13,29 +13,29 @@ namespace Extensions.Tests
         private static readonly string[] Names = { "code" };
         private static readonly List<DetectionLabelKind> Kinds = new List<DetectionLabelKind> { DetectionLabelKind.Generic };
 
-        private static krkpqj Model(int[] sizes, DetectionModelType modelType)
+        private static DetectionModel Model(int[] sizes, DetectionModelType modelType)
         {
-            return new krkpqj(1, 2, 3, 4, sizes, Anchors, Strides, 0.5f, 0.25f, 0.125f, Names, Kinds, modelType);
+            return new DetectionModel(1, 2, 3, 4, sizes, Anchors, Strides, 0.5f, 0.25f, 0.125f, Names, Kinds, modelType);
         }
 
         [Fact]
         public void EqualValuesCompareEqualAndArraysCompareByReference()
         {
-            krkpqj model = Model(Sizes, DetectionModelType.V8Normal);
-            krkpqj same = Model(Sizes, DetectionModelType.V8Normal);
+            DetectionModel model = Model(Sizes, DetectionModelType.V8Normal);
+            DetectionModel same = Model(Sizes, DetectionModelType.V8Normal);
 
             Assert.True(model == same);
             Assert.Equal(model.GetHashCode(), same.GetHashCode());
-            Assert.True(model == model.xxapvh());
+            Assert.True(model == model.Clone());
             Assert.True(model != Model((int[])Sizes.Clone(), DetectionModelType.V8Normal));
             Assert.True(model != Model(Sizes, DetectionModelType.V5OBB));
-            Assert.False((krkpqj)null == model);
+            Assert.False((DetectionModel)null == model);
         }
 
         [Fact]
-        public void Xxapvf_HandsBackEveryValue()
+        public void Deconstruct_HandsBackEveryValue()
         {
-            Model(Sizes, DetectionModelType.V5OBB).xxapvf(out int intA, out int intB, out int intC, out int intD, out int[] intArrayA, out int[][][] nestedIntArray, out int[] intArrayB, out float floatA, out float floatB, out float floatC, out string[] stringArray, out List<DetectionLabelKind> itemList, out DetectionModelType modelType);
+            Model(Sizes, DetectionModelType.V5OBB).Deconstruct(out int intA, out int intB, out int intC, out int intD, out int[] intArrayA, out int[][][] nestedIntArray, out int[] intArrayB, out float floatA, out float floatB, out float floatC, out string[] stringArray, out List<DetectionLabelKind> itemList, out DetectionModelType modelType);
 
             Assert.Equal(new[] { 1, 2, 3, 4 }, new[] { intA, intB, intC, intD });
             Assert.Same(Sizes, intArrayA);

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace Iron.BarCode.Extensions
 {
-	internal class krkpqj : IEquatable<krkpqj>
+	internal class DetectionModel : IEquatable<DetectionModel>
 	{
 		private readonly int intA;
 
@@ -34,7 +34,7 @@ namespace Iron.BarCode.Extensions
 
 		private readonly DetectionModelType modelType;
 
-		public krkpqj(int intA, int intB, int intC, int intD, int[] intArrayA, int[][][] nestedIntArray, int[] intArrayB, float floatA, float floatB, float floatC, string[] stringArray, List<DetectionLabelKind> itemList, DetectionModelType modelType)
+		public DetectionModel(int intA, int intB, int intC, int intD, int[] intArrayA, int[][][] nestedIntArray, int[] intArrayB, float floatA, float floatB, float floatC, string[] stringArray, List<DetectionLabelKind> itemList, DetectionModelType modelType)
 		{
 			this.intA = intA;
 			this.intB = intB;
@@ -207,14 +207,14 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		protected virtual Type sivqwk => typeof(krkpqj);
+		protected virtual Type EqualityContract => typeof(DetectionModel);
 
 		public override string ToString()
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append(krkpqm.fpmuly(18630));
 			stringBuilder.Append(krkpqm.fpmuly(20274));
-			if (xxapvg(stringBuilder))
+			if (PrintMembers(stringBuilder))
 			{
 				stringBuilder.Append(' ');
 			}
@@ -222,7 +222,7 @@ namespace Iron.BarCode.Extensions
 			return stringBuilder.ToString();
 		}
 
-		protected virtual bool xxapvg(StringBuilder builder)
+		protected virtual bool PrintMembers(StringBuilder builder)
 		{
 			RuntimeHelpers.EnsureSufficientExecutionStack();
 			builder.Append(krkpqm.fpmuly(18686));
@@ -254,31 +254,31 @@ namespace Iron.BarCode.Extensions
 			return true;
 		}
 
-		public static bool operator !=(krkpqj left, krkpqj right)
+		public static bool operator !=(DetectionModel left, DetectionModel right)
 		{
 			return !(left == right);
 		}
 
-		public static bool operator ==(krkpqj left, krkpqj right)
+		public static bool operator ==(DetectionModel left, DetectionModel right)
 		{
 			return (object)left != (object)right ? (((object)left != null) ? left.Equals(right) : false) : true;
 		}
 
 		public override int GetHashCode()
 		{
-			return ((((((((((((EqualityComparer<Type>.Default.GetHashCode(sivqwk) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intA)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intB)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intC)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intD)) * -1521134295 + EqualityComparer<int[]>.Default.GetHashCode(intArrayA)) * -1521134295 + EqualityComparer<int[][][]>.Default.GetHashCode(nestedIntArray)) * -1521134295 + EqualityComparer<int[]>.Default.GetHashCode(intArrayB)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatA)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatB)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatC)) * -1521134295 + EqualityComparer<string[]>.Default.GetHashCode(stringArray)) * -1521134295 + EqualityComparer<List<DetectionLabelKind>>.Default.GetHashCode(itemList)) * -1521134295 + EqualityComparer<DetectionModelType>.Default.GetHashCode(modelType);
+			return ((((((((((((EqualityComparer<Type>.Default.GetHashCode(EqualityContract) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intA)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intB)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intC)) * -1521134295 + EqualityComparer<int>.Default.GetHashCode(intD)) * -1521134295 + EqualityComparer<int[]>.Default.GetHashCode(intArrayA)) * -1521134295 + EqualityComparer<int[][][]>.Default.GetHashCode(nestedIntArray)) * -1521134295 + EqualityComparer<int[]>.Default.GetHashCode(intArrayB)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatA)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatB)) * -1521134295 + EqualityComparer<float>.Default.GetHashCode(floatC)) * -1521134295 + EqualityComparer<string[]>.Default.GetHashCode(stringArray)) * -1521134295 + EqualityComparer<List<DetectionLabelKind>>.Default.GetHashCode(itemList)) * -1521134295 + EqualityComparer<DetectionModelType>.Default.GetHashCode(modelType);
 		}
 
 		public override bool Equals(object? obj)
 		{
-			return Equals(obj as krkpqj);
+			return Equals(obj as DetectionModel);
 		}
 
-		public virtual bool Equals(krkpqj? other)
+		public virtual bool Equals(DetectionModel? other)
 		{
 			if ((object)this != other)
 			{
-				if ((object)other != null && sivqwk == other.sivqwk && EqualityComparer<int>.Default.Equals(intA, other.intA) && EqualityComparer<int>.Default.Equals(intB, other.intB) && EqualityComparer<int>.Default.Equals(intC, other.intC) && EqualityComparer<int>.Default.Equals(intD, other.intD) && EqualityComparer<int[]>.Default.Equals(intArrayA, other.intArrayA) && EqualityComparer<int[][][]>.Default.Equals(nestedIntArray, other.nestedIntArray) && EqualityComparer<int[]>.Default.Equals(intArrayB, other.intArrayB) && EqualityComparer<float>.Default.Equals(floatA, other.floatA) && EqualityComparer<float>.Default.Equals(floatB, other.floatB) && EqualityComparer<float>.Default.Equals(floatC, other.floatC) && EqualityComparer<string[]>.Default.Equals(stringArray, other.stringArray) && EqualityComparer<List<DetectionLabelKind>>.Default.Equals(itemList, other.itemList))
+				if ((object)other != null && EqualityContract == other.EqualityContract && EqualityComparer<int>.Default.Equals(intA, other.intA) && EqualityComparer<int>.Default.Equals(intB, other.intB) && EqualityComparer<int>.Default.Equals(intC, other.intC) && EqualityComparer<int>.Default.Equals(intD, other.intD) && EqualityComparer<int[]>.Default.Equals(intArrayA, other.intArrayA) && EqualityComparer<int[][][]>.Default.Equals(nestedIntArray, other.nestedIntArray) && EqualityComparer<int[]>.Default.Equals(intArrayB, other.intArrayB) && EqualityComparer<float>.Default.Equals(floatA, other.floatA) && EqualityComparer<float>.Default.Equals(floatB, other.floatB) && EqualityComparer<float>.Default.Equals(floatC, other.floatC) && EqualityComparer<string[]>.Default.Equals(stringArray, other.stringArray) && EqualityComparer<List<DetectionLabelKind>>.Default.Equals(itemList, other.itemList))
 				{
 					return EqualityComparer<DetectionModelType>.Default.Equals(modelType, other.modelType);
 				}
@@ -287,12 +287,12 @@ namespace Iron.BarCode.Extensions
 			return true;
 		}
 
-		public virtual krkpqj xxapvh()
+		public virtual DetectionModel Clone()
 		{
-			return new krkpqj(this);
+			return new DetectionModel(this);
 		}
 
-		protected krkpqj(krkpqj original)
+		protected DetectionModel(DetectionModel original)
 		{
 			intA = original.intA;
 			intB = original.intB;
@@ -309,7 +309,7 @@ namespace Iron.BarCode.Extensions
 			modelType = original.modelType;
 		}
 
-		public void xxapvf(out int intA, out int intB, out int intC, out int intD, out int[] intArrayA, out int[][][] nestedIntArray, out int[] intArrayB, out float floatA, out float floatB, out float floatC, out string[] stringArray, out List<DetectionLabelKind> itemList, out DetectionModelType modelType)
+		public void Deconstruct(out int intA, out int intB, out int intC, out int intD, out int[] intArrayA, out int[][][] nestedIntArray, out int[] intArrayB, out float floatA, out float floatB, out float floatC, out string[] stringArray, out List<DetectionLabelKind> itemList, out DetectionModelType modelType)
 		{
 			intA = kdogru;
 			intB = kdogrv;
