@@ -53,7 +53,7 @@ namespace Example
 			DetectionModel model = new DetectionModel(640, 640, 3, 1, new[] { 640, 640 }, new int[0][][], new[] { 8, 16, 32 }, 0.25f, 0.45f, 0.5f, new[] { "code" }, new List<DetectionLabelKind> { DetectionLabelKind.Generic }, DetectionModelType.V8Normal);
 			Console.WriteLine("Clone equals original: " + (model.Clone() == model));
 
-			Console.WriteLine("Area of a 3 x 4 rectangle: " + new RectangleF(0f, 0f, 3f, 4f).cesugu());
+			Console.WriteLine("Area of a 3 x 4 rectangle: " + new RectangleF(0f, 0f, 3f, 4f).Area());
 		}
 	}
 }

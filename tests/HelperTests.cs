@@ -9,9 +9,9 @@ namespace Extensions.Tests
     public class HelperTests
     {
         [Fact]
-        public void Cesugu_IsTheRectanglesArea()
+        public void Area_IsTheRectanglesArea()
         {
-            Assert.Equal(12f, new RectangleF(1f, 2f, 3f, 4f).cesugu());
+            Assert.Equal(12f, new RectangleF(1f, 2f, 3f, 4f).Area());
         }
 
         [Fact]
