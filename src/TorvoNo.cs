@@ -57,13 +57,13 @@ namespace Iron.BarCode.Extensions
                     // the start.
                     output.Position = 0L;
                     decompressed = new MemoryStream();
-                    krkpqu.fpmuna(output, decompressed);
+                    Inflater.Inflate(output, decompressed);
                     output = decompressed;
                 }
             }
             else if (compressed)
             {
-                krkpqu.fpmuna(input, output);
+                Inflater.Inflate(input, output);
             }
             else
             {

@@ -3,9 +3,9 @@ using System.IO.Compression;
 
 namespace Iron.BarCode.Extensions
 {
-	internal static class krkpqu
+	internal static class Inflater
 	{
-		public static void fpmuna(Stream input, Stream output)
+		public static void Inflate(Stream input, Stream output)
 		{
 			using (DeflateStream deflateStream = new DeflateStream(input, CompressionMode.Decompress, true))
 			{
