@@ -51,7 +51,7 @@ namespace Iron.BarCode.Extensions
 			this.modelType = modelType;
 		}
 
-		public int kdogru
+		public int IntA
 		{
 			get
 			{
@@ -63,7 +63,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public int kdogrv
+		public int IntB
 		{
 			get
 			{
@@ -75,7 +75,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public int kdogrw
+		public int IntC
 		{
 			get
 			{
@@ -87,7 +87,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public int kdogrx
+		public int IntD
 		{
 			get
 			{
@@ -99,7 +99,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public int[] kdogry
+		public int[] IntArrayA
 		{
 			get
 			{
@@ -111,7 +111,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public int[][][] kdogrz
+		public int[][][] NestedIntArray
 		{
 			get
 			{
@@ -123,7 +123,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public int[] kdogsa
+		public int[] IntArrayB
 		{
 			get
 			{
@@ -135,7 +135,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public float kdogsb
+		public float FloatA
 		{
 			get
 			{
@@ -147,7 +147,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public float kdogsc
+		public float FloatB
 		{
 			get
 			{
@@ -159,7 +159,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public float kdogsd
+		public float FloatC
 		{
 			get
 			{
@@ -171,7 +171,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public string[] kdogse
+		public string[] StringArray
 		{
 			get
 			{
@@ -183,7 +183,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public List<DetectionLabelKind> kdogsf
+		public List<DetectionLabelKind> ItemList
 		{
 			get
 			{
@@ -195,7 +195,7 @@ namespace Iron.BarCode.Extensions
 			}
 		}
 
-		public DetectionModelType kdogsg
+		public DetectionModelType ModelType
 		{
 			get
 			{
@@ -226,31 +226,31 @@ namespace Iron.BarCode.Extensions
 		{
 			RuntimeHelpers.EnsureSufficientExecutionStack();
 			builder.Append(krkpqm.fpmuly(18686));
-			builder.Append(kdogru.ToString());
+			builder.Append(IntA.ToString());
 			builder.Append(krkpqm.fpmuly(18673));
-			builder.Append(kdogrv.ToString());
+			builder.Append(IntB.ToString());
 			builder.Append(krkpqm.fpmuly(18565));
-			builder.Append(kdogrw.ToString());
+			builder.Append(IntC.ToString());
 			builder.Append(krkpqm.fpmuly(18590));
-			builder.Append(kdogrx.ToString());
+			builder.Append(IntD.ToString());
 			builder.Append(krkpqm.fpmuly(18606));
-			builder.Append((object?)kdogry);
+			builder.Append(IntArrayA);
 			builder.Append(krkpqm.fpmuly(18621));
-			builder.Append((object?)kdogrz);
+			builder.Append(NestedIntArray);
 			builder.Append(krkpqm.fpmuly(18608));
-			builder.Append((object?)kdogsa);
+			builder.Append(IntArrayB);
 			builder.Append(krkpqm.fpmuly(18500));
-			builder.Append(kdogsb.ToString());
+			builder.Append(FloatA.ToString());
 			builder.Append(krkpqm.fpmuly(18516));
-			builder.Append(kdogsc.ToString());
+			builder.Append(FloatB.ToString());
 			builder.Append(krkpqm.fpmuly(18529));
-			builder.Append(kdogsd.ToString());
+			builder.Append(FloatC.ToString());
 			builder.Append(krkpqm.fpmuly(18548));
-			builder.Append((object?)kdogse);
+			builder.Append(StringArray);
 			builder.Append(krkpqm.fpmuly(18443));
-			builder.Append((object?)kdogsf);
+			builder.Append(ItemList);
 			builder.Append(krkpqm.fpmuly(18463));
-			builder.Append(kdogsg.ToString());
+			builder.Append(ModelType.ToString());
 			return true;
 		}
 
@@ -311,19 +311,19 @@ namespace Iron.BarCode.Extensions
 
 		public void Deconstruct(out int intA, out int intB, out int intC, out int intD, out int[] intArrayA, out int[][][] nestedIntArray, out int[] intArrayB, out float floatA, out float floatB, out float floatC, out string[] stringArray, out List<DetectionLabelKind> itemList, out DetectionModelType modelType)
 		{
-			intA = kdogru;
-			intB = kdogrv;
-			intC = kdogrw;
-			intD = kdogrx;
-			intArrayA = kdogry;
-			nestedIntArray = kdogrz;
-			intArrayB = kdogsa;
-			floatA = kdogsb;
-			floatB = kdogsc;
-			floatC = kdogsd;
-			stringArray = kdogse;
-			itemList = kdogsf;
-			modelType = kdogsg;
+			intA = IntA;
+			intB = IntB;
+			intC = IntC;
+			intD = IntD;
+			intArrayA = IntArrayA;
+			nestedIntArray = NestedIntArray;
+			intArrayB = IntArrayB;
+			floatA = FloatA;
+			floatB = FloatB;
+			floatC = FloatC;
+			stringArray = StringArray;
+			itemList = ItemList;
+			modelType = ModelType;
 		}
 	}
 }
