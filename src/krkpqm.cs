@@ -58,7 +58,7 @@ namespace Iron.BarCode.Extensions
 			return new string(array);
 		}
 
-		internal static int fpmuma(int value)
+		internal static int MapValue(int value)
 		{
 			switch (value)
 			{

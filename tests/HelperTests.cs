@@ -17,8 +17,8 @@ namespace Extensions.Tests
         [Fact]
         public void ValueMapsGiveAListedCaseAndTheDefault()
         {
-            Assert.Equal(-27, krkpqm.fpmuma(10));
-            Assert.Equal(-1, krkpqm.fpmuma(11));
+            Assert.Equal(-27, krkpqm.MapValue(10));
+            Assert.Equal(-1, krkpqm.MapValue(11));
             // The framework has attributes of the same names, hence the alias.
             // MapValue shifts its input by 8 before matching, so 13 is case 5.
             Assert.Equal(-8, Library::System.Runtime.CompilerServices.IsReadOnlyAttribute.MapValue(13));
