@@ -15,7 +15,7 @@ namespace Iron.BarCode.Extensions
     /// confidence and Corners array reference all match, so separate arrays with the same points
     /// compare unequal.
     /// </summary>
-    internal class  DetectedRegion:IEquatable<DetectedRegion>
+    internal class DetectedRegion : IEquatable<DetectedRegion>
     {
         private readonly DetectionLabelKind kind;
 
@@ -86,8 +86,8 @@ namespace Iron.BarCode.Extensions
         /// </summary>
         private static PointF[] ComputeCorners(float centerX, float centerY, float width, float height, float angle)
         {
-            float cos = (float)Math.Cos((double)angle);
-            float sin = (float)Math.Sin((double)angle);
+            float cos = (float)Math.Cos(angle);
+            float sin = (float)Math.Sin(angle);
             // The Y terms are negated for image coordinates, where Y grows downward. Example:
             // centre (10,10), width 4, height 2, angle 0 gives offset (2,0) and offset0 (0,-1).
             PointF offset = new PointF(width / 2f * cos, (0f - width) / 2f * sin);
@@ -121,11 +121,11 @@ namespace Iron.BarCode.Extensions
             // Throws instead of overflowing the stack when member printing recurses deeply.
             RuntimeHelpers.EnsureSufficientExecutionStack();
             builder.Append(krkpqm.fpmuly(20441));
-            builder.Append((object)Kind);
+            builder.Append(Kind);
             builder.Append(krkpqm.fpmuly(20453));
             builder.Append(Confidence.ToString());
             builder.Append(krkpqm.fpmuly(20478));
-            builder.Append((object)Corners);
+            builder.Append(Corners);
             return true;
         }
 
