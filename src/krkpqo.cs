@@ -26,13 +26,13 @@ namespace Iron.BarCode.Extensions
 
 		public static void fpmumc()
 		{
-			if ((uint)isRegistered != 0)
+			if (isRegistered != 0)
 			{
 				return;
 			}
 			lock (syncRoot)
 			{
-				if ((uint)isRegistered == 0)
+				if (isRegistered == 0)
 				{
 					AppDomain.CurrentDomain.ResourceResolve += fpmume;
 					isRegistered = 1;
@@ -58,8 +58,6 @@ namespace Iron.BarCode.Extensions
 
 		private static Assembly ResolveResource(string name)
 		{
-			int num = default(int);
-			string text = default(string);
 			if (resourceNames == null)
 			{
 				lock (syncRoot)
@@ -83,10 +81,9 @@ namespace Iron.BarCode.Extensions
 			if (resourceNames != null)
 			{
 				string[] array = resourceNames;
-				for (num = 0; num < array.Length; num++)
+				for (int num = 0; num < array.Length; num++)
 				{
-					text = array[num];
-					if (string.Equals(name, text, StringComparison.OrdinalIgnoreCase))
+					if (string.Equals(name, array[num], StringComparison.OrdinalIgnoreCase))
 					{
 						return embeddedAssembly;
 					}
